@@ -1,0 +1,93 @@
+// The example that does the Unity player's part: it builds each scene's objects in code, as a scene
+// file would hold them, runs frames in real time, passes the keyboard in and prints what is on screen.
+// Start: dotnet run --project play -- [first scene, default Loading]
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Threading;
+using UnityEngine;
+
+public static class Program
+{
+	static Dictionary<ConsoleKey, KeyCode> keyCodes = new Dictionary<ConsoleKey, KeyCode>
+	{
+		{ ConsoleKey.Enter, KeyCode.Return }, { ConsoleKey.Escape, KeyCode.Escape },
+		{ ConsoleKey.UpArrow, KeyCode.UpArrow }, { ConsoleKey.DownArrow, KeyCode.DownArrow },
+		{ ConsoleKey.LeftArrow, KeyCode.LeftArrow }, { ConsoleKey.RightArrow, KeyCode.RightArrow },
+	};
+
+	// Runs frames until the game quits, printing the screen whenever it changes.
+	static void Main(string[] args)
+	{
+		Player.sceneBuilder = Build;
+		Player.LoadScene(args.Length > 0 ? args[0] : "Loading");
+		Stopwatch clock = Stopwatch.StartNew();
+		double last = 0;
+		string shown = null;
+		while (!Player.quit)
+		{
+			Thread.Sleep(50);
+			List<KeyCode> keys = new List<KeyCode>();
+			while (!Console.IsInputRedirected && Console.KeyAvailable)
+				if (keyCodes.TryGetValue(Console.ReadKey(true).Key, out KeyCode key)) keys.Add(key);
+			double now = clock.Elapsed.TotalSeconds;
+			Player.Frame((float)(now - last), keys.ToArray());
+			last = now;
+			string screen = OnScreen();
+			if (screen != shown) Console.WriteLine(shown = screen);
+		}
+	}
+
+	// The scene, then each object on screen with its sprite name, label text or picture size.
+	public static string OnScreen()
+	{
+		List<string> parts = new List<string> { Player.scene + ":" };
+		foreach (GameObject o in Player.objects)
+		{
+			GUITexture picture = o.guiTexture;
+			UISprite sprite = o.GetComponent<UISprite>();
+			UILabel label = o.GetComponent<UILabel>();
+			if (!o.activeInHierarchy || o.renderer != null && !o.renderer.enabled || picture != null && picture.color.a == 0) continue;
+			if (sprite != null) parts.Add(o.name + "[" + sprite.spriteName + "]");
+			else if (label != null) parts.Add(o.name + "\"" + label.text + "\"");
+			else if (picture != null && picture.texture != null) parts.Add(o.name + "[picture " + picture.pixelInset.width + "x" + picture.pixelInset.height + "]");
+			else parts.Add(o.name);
+		}
+		return string.Join(" ", parts);
+	}
+
+	static T Make<T>(string name, Component parent = null, bool active = true) where T : Component, new()
+	{
+		GameObject o = new GameObject(name);
+		o.transform.parent = parent == null ? null : parent.gameObject.transform;
+		o.SetActive(active);
+		return o.AddComponent<T>();
+	}
+
+	// Creates a scene's objects, wired as the scene file would wire them; other scenes are empty.
+	public static void Build(string scene)
+	{
+		switch (scene)
+		{
+			case "StartScene":
+				UISprite start = Make<UISprite>("Start"), about = Make<UISprite>("About");
+				start.spriteName = "start (2)";
+				about.spriteName = "about";
+				UIPanel aboutPanel = Make<UIPanel>("AboutPanel", null, false), upPanel = Make<UIPanel>("UpPanel", null, false);
+				UILabel upLabel = Make<UILabel>("UpLabel", upPanel);
+				upLabel.text = "A new version is out.";
+				Make<UISprite>("Sprite_OK", upPanel).spriteName = "ok";
+				Make<UISprite>("Sprite_Cancel", upPanel).spriteName = "cancel";
+				// LoadLevel before GameUp, so that the Enter that closes the notice does not also start.
+				LoadLevel menu = Make<LoadLevel>("Menu");
+				menu.mySayPanel = aboutPanel;
+				menu.myButton = new GameObject[] { start.gameObject, about.gameObject };
+				menu.mySprite = new UISprite[] { start, about };
+				GameUp up = menu.gameObject.AddComponent<GameUp>();
+				up.upPanel = upPanel;
+				up.upLabel = upLabel;
+				menu.gameObject.AddComponent<EscGame>();
+				break;
+		}
+	}
+}
