@@ -88,6 +88,56 @@ public static class Program
 				up.upLabel = upLabel;
 				menu.gameObject.AddComponent<EscGame>();
 				break;
+			case "JewelGameSample":
+				Make<GameController>("GameController");
+				Make<GameController1>("GameController1");
+				Transform boy = new GameObject("Boy").transform, gril = new GameObject("Gril").transform;
+				boy.position = new Vector3(-300f, 0f, 0f);
+				gril.position = new Vector3(300f, 0f, 0f);
+				UISprite countDown = Make<UISprite>("CountDown"), timeSprite = Make<UISprite>("TimeSprite");
+				countDown.spriteName = "ready";
+				timeSprite.spriteName = "3";
+				UILabel clock = Make<UILabel>("Clock"), boyScore = Make<UILabel>("BoyScore"), grilScore = Make<UILabel>("GrilScore");
+				clock.text = "03:00";
+				boyScore.text = grilScore.text = "0";
+				UISprite[] badges = { Make<UISprite>("Win", null, false), Make<UISprite>("Lose", null, false), Make<UISprite>("Draw", null, false) };
+				foreach (UISprite badge in badges)
+				{
+					badge.spriteName = badge.gameObject.name.ToLower();
+					TweenScale tween = badge.gameObject.AddComponent<TweenScale>();
+					tween.from = new Vector3(0f, 0f, 0f);
+					tween.duration = 0.5f;
+					tween.enabled = false;
+				}
+				UIPanel endPanel = Make<UIPanel>("EndPanel", null, false);
+				UISprite toStart = Make<UISprite>("Button_Start", endPanel), again = Make<UISprite>("Button_Again", endPanel);
+				toStart.spriteName = "menu";
+				again.spriteName = "again";
+				// One object that is never hidden holds the match's scripts.
+				GameObject game = new GameObject("Game");
+				TimeCountDown countdown = game.AddComponent<TimeCountDown>();
+				countdown.mySprite = countDown;
+				countdown.myTimeSprite = timeSprite;
+				TimeSet time = game.AddComponent<TimeSet>();
+				time.myTimeLabel = clock;
+				time.mySpriteWin = badges[0];
+				time.mySpriteLose = badges[1];
+				time.mySpriteDraw = badges[2];
+				time.Boy = boy;
+				time.Gril = gril;
+				time.myEndPanel = endPanel;
+				EndPanel end = game.AddComponent<EndPanel>();
+				end.myPanel = endPanel;
+				end.mySpriteWin = badges[0];
+				end.mySpriteLose = badges[1];
+				end.mySpriteDraw = badges[2];
+				end.mySprite = countDown;
+				end.myBoyLable = boyScore;
+				end.myGrilLabel = grilScore;
+				end.myTimeSprite = timeSprite;
+				end.myButton = new GameObject[] { toStart.gameObject, again.gameObject };
+				game.AddComponent<ReturnStart>();
+				break;
 		}
 	}
 }
