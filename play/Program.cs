@@ -69,6 +69,29 @@ public static class Program
 	{
 		switch (scene)
 		{
+			case "Loading":
+				GameObject[] pieces = new GameObject[7];
+				for (int i = 0; i < pieces.Length; i++)
+				{
+					pieces[i] = new GameObject("Piece" + i);
+					pieces[i].AddComponent<Renderer>().enabled = false;
+					pieces[i].AddComponent<Rigidbody2D>().isKinematic = true;
+				}
+				Make<Loading>("Loading").obj = pieces;
+				GameObject.Find("Loading").AddComponent<GuangGao>();
+				break;
+			case "GuangGao":
+				Make<GUITexture>("Ad").gameObject.AddComponent<GuangGaoTexture>();
+				break;
+			case "GuangGaoTEST":
+				GameObject animation = new GameObject("Donghua");
+				GUITexture ad = Make<GUITexture>("Ad");
+				ad.color = new Color(0.5f, 0.5f, 0.5f, 0f);
+				ad.gameObject.AddComponent<GangGaoLoading>();
+				GuangGaoTEST test = Make<GuangGaoTEST>("GuangGaoTEST");
+				test.objDonghua = animation;
+				test.objGuangGao = ad.gameObject;
+				break;
 			case "StartScene":
 				UISprite start = Make<UISprite>("Start"), about = Make<UISprite>("About");
 				start.spriteName = "start (2)";
