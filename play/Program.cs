@@ -39,7 +39,7 @@ public static class Program
 	}
 
 	// The scene, then each object on screen with its sprite name, label text or picture size.
-	public static string OnScreen()
+	static string OnScreen()
 	{
 		List<string> parts = new List<string> { Player.scene + ":" };
 		foreach (GameObject o in Player.objects)
@@ -77,8 +77,9 @@ public static class Program
 					pieces[i].AddComponent<Renderer>().enabled = false;
 					pieces[i].AddComponent<Rigidbody2D>().isKinematic = true;
 				}
-				Make<Loading>("Loading").obj = pieces;
-				GameObject.Find("Loading").AddComponent<GuangGao>();
+				Loading loading = Make<Loading>("Loading");
+				loading.obj = pieces;
+				loading.gameObject.AddComponent<GuangGao>();
 				break;
 			case "GuangGao":
 				Make<GUITexture>("Ad").gameObject.AddComponent<GuangGaoTexture>();

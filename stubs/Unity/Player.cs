@@ -12,7 +12,7 @@ namespace UnityEngine
 		public static Action<string> sceneBuilder;
 		public static string scene;
 		public static bool quit;
-		public static double time;
+		static double time;
 		public static List<GameObject> objects = new List<GameObject>();
 		internal static List<MonoBehaviour> scripts = new List<MonoBehaviour>();
 		internal static string nextScene;
@@ -59,7 +59,6 @@ namespace UnityEngine
 			foreach (Routine routine in routines.ToArray())
 				if (routine.frame < frame && time + 1e-4 >= routine.until) Step(routine);
 			Input.keys = new KeyCode[0];
-			Input.inputString = "";
 			if (nextScene != null) LoadScene(nextScene);
 		}
 

@@ -211,13 +211,13 @@ namespace UnityEngine
 
 	public enum KeyCode { Return, KeypadEnter, JoystickButton0, Escape, UpArrow, DownArrow, LeftArrow, RightArrow }
 
-	// The keys of a frame are both held and pressed; inputString holds what a frame was given to type.
+	// The keys of a frame are both held and pressed; no frame is given characters to type.
 	public static class Input
 	{
 		internal static KeyCode[] keys = new KeyCode[0];
-		public static string inputString = "";
 
-		public static bool anyKey { get { return keys.Length > 0 || inputString.Length > 0; } }
+		public static string inputString { get { return ""; } }
+		public static bool anyKey { get { return keys.Length > 0; } }
 
 		public static bool GetKey(KeyCode key)
 		{
