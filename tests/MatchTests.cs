@@ -67,6 +67,8 @@ public class MatchTests
 		Assert.Null(GameObject.Find("Win"));
 		Assert.Equal("3", Sprite("TimeSprite"));
 		Assert.False(TimeSet.instance.boolGamePlay);
+		Frames.Press(KeyCode.Return);
+		Assert.Equal("JewelGameSample", Player.scene);
 		Frames.Wait(3f);
 		Assert.True(TimeSet.instance.boolGamePlay);
 
