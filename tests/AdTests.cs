@@ -23,7 +23,7 @@ public class AdTests
 	}
 
 	[Fact]
-	public void AdScreenShowsThePictureThenTheMenu()
+	public void AdScreenShowsThePictureThenTheMenuOrGoesStraightThere()
 	{
 		Frames.AdServer(Frames.picture);
 		Frames.Load("GuangGao");
@@ -35,6 +35,13 @@ public class AdTests
 		Assert.Equal("GuangGao", Player.scene);
 		Frames.Wait(0.5f);
 		Assert.Equal("StartScene", Player.scene);
+		foreach (string none in new[] { "missing.png", null })
+		{
+			Frames.AdServer(none);
+			Frames.Load("GuangGao");
+			Frames.Wait(0.2f);
+			Assert.Equal("StartScene", Player.scene);
+		}
 	}
 
 	[Fact]

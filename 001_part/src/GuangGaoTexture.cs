@@ -16,8 +16,8 @@ public class GuangGaoTexture : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// The reply's result field is not read here; ad_url is read from any reply that arrives
-	/// without error. If the request fails, this script never leaves the scene.
+	/// ad_url is read from a reply with result "1"; a failed request or any other result opens
+	/// StartScene at once.
 	/// </summary>
 	IEnumerator CheckUp()
 	{
@@ -28,11 +28,17 @@ public class GuangGaoTexture : MonoBehaviour {
 		if (getData.error != null)
 		{
 			Debug.Log(getData.error);
+			Application.LoadLevel("StartScene");
 		}
 		else
 		{
 			//{"result":"1","message":""}
 			JsonData jd = LitJson.JsonMapper.ToObject(getData.text);
+			if(jd["result"].ToString() != "1")
+			{
+				Application.LoadLevel("StartScene");
+				yield break;
+			}
 			ad_url = jd["ad_url"].ToString() ;
 			Debug.Log("ad_url:"+ ad_url);
 			//===============开始硬性加载===============
