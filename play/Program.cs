@@ -102,7 +102,6 @@ public static class Program
 				upLabel.text = "A new version is out.";
 				Make<UISprite>("Sprite_OK", upPanel).spriteName = "ok";
 				Make<UISprite>("Sprite_Cancel", upPanel).spriteName = "cancel";
-				// LoadLevel before GameUp, so that the Enter that closes the notice does not also start.
 				LoadLevel menu = Make<LoadLevel>("Menu");
 				menu.mySayPanel = aboutPanel;
 				menu.myButton = new GameObject[] { start.gameObject, about.gameObject };

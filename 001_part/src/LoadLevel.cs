@@ -14,6 +14,8 @@ public class LoadLevel : MonoBehaviour
 	public GameObject[] myButton=new GameObject[2];
 	public UISprite[] mySprite=new UISprite[2];
 	public int buttonNum=1;
+	// The notice's state as the last frame ended, so the Enter that closes it does not reach the menu.
+	bool boolGameUpLast=true;
 	// Use this for initialization
 	void Start () 
 	{
@@ -26,8 +28,8 @@ public class LoadLevel : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		// Menu keys are ignored until the update notice is closed.
-		if(GameUp.boolGameUp==false)
+		// Menu keys are ignored until the update notice is closed, and in the frame that closes it.
+		if(GameUp.boolGameUp==false&&boolGameUpLast==false)
 		{
 			if(buttonNum==1)
 			{
@@ -93,6 +95,7 @@ public class LoadLevel : MonoBehaviour
 				}
 			}
 		}
+		boolGameUpLast=GameUp.boolGameUp;
 	}
 	public void OnClick(GameObject obj)
 	{
