@@ -13,7 +13,7 @@ public class Loading : MonoBehaviour
 	IEnumerator Start () 
 	{
 		// instance is set before the first yield, so other scripts can read it after one frame.
-		StartCoroutine(TimeSet());
+		StartCoroutine(ShowObjects());
 		instance = this;
 		yield return new WaitForSeconds (7f);
 		// Uses sceneName as it stands after 7 s.
@@ -25,7 +25,7 @@ public class Loading : MonoBehaviour
 	{
 		
 	}
-	IEnumerator TimeSet()
+	IEnumerator ShowObjects()
 	{
 		while(true)
 		{
@@ -38,9 +38,8 @@ public class Loading : MonoBehaviour
 				Times=6;
 			}
 			Debug.Log("Time:"+Times);
-			int num=Times;
-			obj[num].renderer.enabled=true;
-			obj[num].rigidbody2D.isKinematic=false;
+			obj[Times].renderer.enabled=true;
+			obj[Times].rigidbody2D.isKinematic=false;
 		}
 		
 	}
