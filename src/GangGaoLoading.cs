@@ -37,7 +37,7 @@ public class GangGaoLoading : MonoBehaviour {
 				//============当6秒检测不到特殊的广告的时候就进入游戏====================
 				if(times == 7) // 外指网络不畅时直接切入正在的广告播放界面  6吧
 				{
-					StartCoroutine (LoadingLevel1());
+					StartCoroutine (LoadingLevelNow());
 				}
 			}
 			else
@@ -67,7 +67,7 @@ public class GangGaoLoading : MonoBehaviour {
 		guiTexture.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
 	}
 	
-	IEnumerator LoadingLevel1()
+	IEnumerator LoadingLevelNow()
 	{
 		yield return new WaitForSeconds(0f);
 		Debug.Log("111111111111111111111111111111111");

@@ -38,7 +38,7 @@ public class GuangGaoTEST : MonoBehaviour {
 				//============当6秒检测不到特殊的广告的时候就进入游戏====================
 				if(times == 7) // 外指网络不畅时直接切入正在的广告播放界面
 				{
-					StartCoroutine (LoadingLevel1());
+					StartCoroutine (LoadingLevelNow());
 				}
 			}
 			else
@@ -69,7 +69,7 @@ public class GuangGaoTEST : MonoBehaviour {
 					//===========跳主界面==================
 					if(times == 7) // 第7秒没有检测到网络  加载游戏
 					{
-						StartCoroutine (LoadingLevel1());
+						StartCoroutine (LoadingLevelNow());
 					}
 				}
 			}
@@ -86,7 +86,7 @@ public class GuangGaoTEST : MonoBehaviour {
 		Application.LoadLevel("StartScene");
 	}
 	
-	IEnumerator LoadingLevel1()
+	IEnumerator LoadingLevelNow()
 	{
 		// A zero wait still puts the load off by one frame.
 		yield return new WaitForSeconds(0f);
