@@ -35,7 +35,7 @@ public class EndPanel : MonoBehaviour {
 
 				// Enter counts as held Return, joystick button 0, or a newline typed this frame.
 				if(Input.GetKey(KeyCode.Return)||Input.GetKey(KeyCode.JoystickButton0)||
-						Input.inputString.Length>0 && Input.inputString.ToCharArray()[0] == "\n"[0])
+						Input.inputString.Length>0 && Input.inputString.ToCharArray()[0] == '\n')
 				{
                     OnClickLoadlevel();
 
@@ -64,7 +64,7 @@ public class EndPanel : MonoBehaviour {
 		if (Input.anyKey){
 
 				 if(Input.GetKey(KeyCode.Return)||Input.GetKey(KeyCode.JoystickButton0)||
-						Input.inputString.Length>0 && Input.inputString.ToCharArray()[0] == "\n"[0])
+						Input.inputString.Length>0 && Input.inputString.ToCharArray()[0] == '\n')
 				{
                      OnClickAgainPlay();
 
