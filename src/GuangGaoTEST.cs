@@ -45,7 +45,7 @@ public class GuangGaoTEST : MonoBehaviour {
 			{
 				//{"result":"1","message":""}
 				Debug.Log(getData.text);
-				JsonData jd = LitJson.JsonMapper.ToObject(getData.text);
+				JsonData jd = JsonMapper.ToObject(getData.text);
 				string result = jd["result"].ToString();
 				string message = jd["message"].ToString();
 				if(result == "1")  // 1网络ok 有广告  0 网络ok无数据

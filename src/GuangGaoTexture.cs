@@ -33,7 +33,7 @@ public class GuangGaoTexture : MonoBehaviour {
 		else
 		{
 			//{"result":"1","message":""}
-			JsonData jd = LitJson.JsonMapper.ToObject(getData.text);
+			JsonData jd = JsonMapper.ToObject(getData.text);
 			if(jd["result"].ToString() != "1")
 			{
 				Application.LoadLevel("StartScene");
