@@ -94,14 +94,8 @@ public class EndPanel : MonoBehaviour {
 		
         Vector3 myScale = new Vector3(1.1f, 1.1f, 1.1f);
 
-        for (int i = 1; i < 2; i++)
-        {
-
-
-            TweenScale tScale = TweenScale.Begin(obj, 0.1f, myScale);
-            tScale.animationCurve = new AnimationCurve(new Keyframe(0.0f, 0.0f, 0.0f, 1f), new Keyframe(1f, 1f, 1f, 0.0f));
-
-        }
+        TweenScale tScale = TweenScale.Begin(obj, 0.1f, myScale);
+        tScale.animationCurve = new AnimationCurve(new Keyframe(0.0f, 0.0f, 0.0f, 1f), new Keyframe(1f, 1f, 1f, 0.0f));
 
     }
 
@@ -110,14 +104,8 @@ public class EndPanel : MonoBehaviour {
 
         Vector3 myScale = new Vector3(1f, 1f, 1f);
 
-        for (int i = 1; i < 2; i++)
-        {
-
-
-            TweenScale tScale = TweenScale.Begin(obj, 0.1f, myScale);
-            tScale.animationCurve = new AnimationCurve(new Keyframe(0.0f, 0.0f, 0.0f, 1f), new Keyframe(1f, 1f, 1f, 0.0f));
-
-        }
+        TweenScale tScale = TweenScale.Begin(obj, 0.1f, myScale);
+        tScale.animationCurve = new AnimationCurve(new Keyframe(0.0f, 0.0f, 0.0f, 1f), new Keyframe(1f, 1f, 1f, 0.0f));
 
     }
 

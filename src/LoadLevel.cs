@@ -100,23 +100,16 @@ public class LoadLevel : MonoBehaviour
 	public void OnClick(GameObject obj)
 	{
 		Vector3 myScale = new Vector3(1.1f,1.1f,1.1f);
-		// The loop body runs once, for i = 1.
-		for(int i=1;i<2;i++)
-		{
-			TweenScale tween = TweenScale.Begin(obj, 0.1f, myScale);
-			// With tangents of 1 at both ends, the curve rises in a straight line from 0 to 1 over
-			// the 0.1 s.
-			tween.animationCurve = new AnimationCurve(new Keyframe(0f, 0.0f, 0f, 1f),new Keyframe(1f, 1f, 1f, 0f));
-		}
+		TweenScale tween = TweenScale.Begin(obj, 0.1f, myScale);
+		// With tangents of 1 at both ends, the curve rises in a straight line from 0 to 1 over
+		// the 0.1 s.
+		tween.animationCurve = new AnimationCurve(new Keyframe(0f, 0.0f, 0f, 1f),new Keyframe(1f, 1f, 1f, 0f));
 	}
 	public void OnClickRecovery(GameObject obj)
 	{
 		Vector3 myScale = new Vector3(1f,1f,1f);
-		for(int i=1;i<2;i++)
-		{
-			TweenScale tween = TweenScale.Begin(obj, 0.1f, myScale);
-			tween.animationCurve = new AnimationCurve(new Keyframe(0f, 0.0f, 0f, 1f),new Keyframe(1f, 1f, 1f, 0f));
-		}
+		TweenScale tween = TweenScale.Begin(obj, 0.1f, myScale);
+		tween.animationCurve = new AnimationCurve(new Keyframe(0f, 0.0f, 0f, 1f),new Keyframe(1f, 1f, 1f, 0f));
 	}
 	void OnClickLoadlevel()
 	{
